@@ -45,6 +45,8 @@ namespace GalviVio
         string ftpfolders7;
         bool newinstalation;
         bool updateMode;
+        delegate void refreshlstbox(string filename);
+        delegate void setProgressbar(int prog);
        
         void getint()
         {
@@ -1000,9 +1002,9 @@ namespace GalviVio
                 if (settings[key] == null)
                 {
                     settings.Add(key, value);
+                    configFile.Save(ConfigurationSaveMode.Modified);
                 }
                 
-                configFile.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection(configFile.AppSettings.SectionInformation.Name);
             }
             catch (ConfigurationErrorsException ex)
