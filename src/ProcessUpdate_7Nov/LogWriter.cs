@@ -81,6 +81,8 @@ namespace GalviVio
         {
             lock (_syncObject)
             {
+                if (Segment != seg)
+                    vsLogFileName = null;
                 Segment = seg;
                 if (vsLogFileName == null)
                 {
@@ -125,6 +127,8 @@ namespace GalviVio
         {
             lock (_syncObject)
             {
+                if (Segment != seg)
+                    vsLogFileName = null;
                 Segment = seg;
                 if (vsLogFileName == null)
                 {
@@ -167,6 +171,8 @@ namespace GalviVio
         {
             lock (_syncObject)
             {
+                if (Segment != seg)
+                    vsLogFileName = null;
                 Segment = seg;
                 if (vsLogFileName == null)
                 {

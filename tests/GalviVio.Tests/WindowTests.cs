@@ -103,9 +103,12 @@ namespace GalviVio.Tests
             string text = Guid.NewGuid().ToString();
             LogWriter.WriteLog(new InvalidOperationException(text));
             LogWriter.WriteLog(text);
+            LogWriter.WriteLog(text, "nse");
             string logs = Path.Combine(Directory.GetCurrentDirectory(), "logs");
             string[] written = File.ReadAllLines(Directory.GetFiles(Path.Combine(logs, DateTime.Now.ToString("dd-MM-yyyy")), "*.log").Single(f => File.ReadAllText(f).Contains(text)));
+            string segment = File.ReadAllText(Directory.GetFiles(Path.Combine(logs, "nse", DateTime.Now.ToString("dd-MM-yyyy")), "*.log").Single());
             Directory.Delete(logs, true);
+            Assert.Contains(text, segment);
             Assert.Equal(2, written.Count(l => l.StartsWith(DateTime.Now.ToString("dd-MM-yyyy ")) && l.Contains(text)));
         }
     }
