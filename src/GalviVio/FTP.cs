@@ -79,7 +79,7 @@ namespace GalviVio
             using (FtpWebResponse ftpResponse = send(directory, WebRequestMethods.Ftp.ListDirectory))
             using (StreamReader ftpReader = new StreamReader(ftpResponse.GetResponseStream()))
             {
-                return ftpReader.ReadToEnd().Replace("\r", "").Split('\n');
+                return ftpReader.ReadToEnd().Replace("\r", "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             }
         }
 

@@ -45,6 +45,7 @@ namespace GalviVio
         string ftpfolders7;
         bool newinstalation;
         bool updateMode;
+        bool completed;
         delegate void refreshlstbox(string filename);
         delegate void setProgressbar(int prog);
        
@@ -57,6 +58,7 @@ namespace GalviVio
             User =ServerFtp_Credentials.User;
             pwd =ServerFtp_Credentials.pwd;
             newinstalation = false;
+            completed = false;
             folders = new Dictionary<string, string>();
             ls = new List<string>();
             files = new List<string>();
@@ -284,6 +286,7 @@ namespace GalviVio
                                     {
                                         MessageBox.Show("zendetia62 folder exists or currently zendetia62 folder open " + ex.Message);
                                         this.Close();
+                                        return;
                                     }
                                 else
                                     folders.Add("0", txtZendetia.Text);
@@ -407,6 +410,7 @@ namespace GalviVio
                     copysqlini();
                     rectifyfiles();
                 }
+                completed = true;
             }
             catch(Exception ermxe)
             {
@@ -446,6 +450,7 @@ namespace GalviVio
                     StartDllsetup();
                     rectifyfiles();
                 }
+                completed = true;
             }
             catch (Exception ermxe)
             {
@@ -869,6 +874,8 @@ namespace GalviVio
             btnStart.Enabled = true;
             progressBar2.Style = ProgressBarStyle.Blocks;
             refreshlevel("Product Update");
+            if (completed == false)
+                return;
             if (radioButton1.Checked == true)
             {
                 if (MessageBox.Show("Product Successfully Updated\r\n Please Close Application", "Message", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -1061,7 +1068,7 @@ namespace GalviVio
             {
                 if (txtDrive.Text != string.Empty && Directory.Exists(txtDrive.Text))
                 {
-                    if (File.Exists(folders["0"].ToString() + "\\cofile.dll"))
+                    if (folders.ContainsKey("0") && File.Exists(folders["0"].ToString() + "\\cofile.dll"))
                         File.Copy(folders["0"].ToString() + "\\cofile.dll", txtDrive.Text + "\\cofile.dll");
                     else
                         refreshlevel("Download Files -> " + txtDrive.Text + "\\cofile.dll\\" + txtDrive.Text + "\\cofile.dll");
@@ -1130,6 +1137,8 @@ namespace GalviVio
         private void GetCopyFolder()
         {
             string folderst = "SQL850,BACKUP,capexsql,comsql";
+            if (!folders.ContainsKey("0"))
+                return;
 
             foreach (string f in folderst.Split(','))
             {

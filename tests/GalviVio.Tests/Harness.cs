@@ -65,6 +65,13 @@ namespace GalviVio.Tests
             return text;
         }
 
+        //Whether a message box with this caption is open once the window has handled what it was given.
+        public bool Asks(string caption)
+        {
+            form.Invoke(new Action(() => { }));
+            return Forms().Any(f => f.GetType().Name == "MessageBoxForm" && f.Text == caption);
+        }
+
         //Picks the first folder of the folder browser and answers OK.
         public void Browse()
         {

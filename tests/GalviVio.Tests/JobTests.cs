@@ -92,6 +92,20 @@ namespace GalviVio.Tests
         }
 
         [Fact]
+        public void MigrationStopsWhenTheOldFolderCannotBeMoved()
+        {
+            string old = Old("old", "capital/a.qrp");
+            Old("/zendetia62", "in-use");
+            Ui ui = Ui.Start(server.Settings(target));
+            ui.Click("radioButton2");
+            ui.Click("rbshilpi");
+            ui.Type("txtZendetia", old);
+            ui.Click("btnStart");
+            Assert.StartsWith("zendetia62 folder exists", ui.Answer("", "OK"));
+            Assert.False(Directory.Exists(target));
+        }
+
+        [Fact]
         public void MigrationFromProductFoldersCopiesEachOnesQrpFiles()
         {
             Ui ui = Ui.Start(server.Settings(target));
@@ -137,6 +151,20 @@ namespace GalviVio.Tests
             AssertFiles(target, "capexsql71.txt", "comsql71.txt", "SQL850/SQL850.sql", "BACKUP/BACKUP.sql", "SQL850/nse2425/SQL850-nse2425.sql", "SQL850/comsql/SQL850-comsql.sql",
                 "capexsql/capexsql.qrp", "capexsql/capexsql.sql", "comsql/comsql.sql");
             Assert.False(Directory.Exists(Path.Combine(target, "capital")));
+        }
+
+        [Fact]
+        public void SqlMigrationWithoutAnOldFolderStillInstalls()
+        {
+            Ui ui = Ui.Start(server.Settings(target));
+            ui.Click("radioButton2");
+            ui.Click("checkBox2");
+            ui.Click("btnStart");
+            Assert.StartsWith("Migration Successfully Completed", ui.Answer("Message", "Yes"));
+
+            AssertFiles(target, "capexsql71.txt", "comsql71.txt");
+            Assert.Equal("served sql.ini" + Environment.NewLine, File.ReadAllText(Path.Combine(target, "sql.ini")));
+            Assert.Equal("Deploy71.exe\nvcredist_x86.exe\ndllsetup71.exe\n", server.Runs());
         }
 
         [Fact]

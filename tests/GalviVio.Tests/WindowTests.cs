@@ -88,7 +88,8 @@ namespace GalviVio.Tests
                 Ui ui = Ui.Start(server.Settings(target));
                 ui.Click("btnStart");
                 Assert.Equal("Process is running , please close all Zendetia EXE then Try again !", ui.Answer("", "OK"));
-                ui.Answer("Message", "Yes");
+                Ui.Wait(() => ui.Enabled("btnStart"));
+                Assert.False(ui.Asks("Message"));
                 Assert.False(File.Exists(Path.Combine(target, "deploy71.zip")));
             }
             finally
