@@ -71,7 +71,7 @@ namespace GalviVio.Tests
             Ui ui = Ui.Start(server.Settings(""));
             ui.Click("btnStart");
             Assert.Equal("Please Select Installation Drive", ui.Answer("", "OK"));
-            Assert.True(ui.Enabled("btnStart"));
+            Ui.Wait(() => ui.Enabled("btnStart"));
             ui.Close();
         }
 
