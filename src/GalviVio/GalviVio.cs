@@ -412,9 +412,9 @@ namespace GalviVio
                 }
                 completed = true;
             }
-            catch(Exception ermxe)
+            catch(Exception ex)
             {
-                MessageBox.Show(ermxe.Message);
+                MessageBox.Show(ex.Message);
             }
            
         }
@@ -452,9 +452,9 @@ namespace GalviVio
                 }
                 completed = true;
             }
-            catch (Exception ermxe)
+            catch (Exception ex)
             {
-                MessageBox.Show(ermxe.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -734,12 +734,12 @@ namespace GalviVio
                 {
                     try
                     {
-                        string fsizez = ftpClient.getFileSize(f.file);
+                        string fileSize = ftpClient.getFileSize(f.file);
                         DateTime dt = ftpClient.getFileCreatedDateTime(f.file);
                         if (File.Exists(f.file1))
                         {
                             FileInfo fx = new FileInfo(f.file1);
-                            if (Math.Abs((dt.Ticks - fx.LastWriteTime.Ticks) / 10000000) > 60 && fsizez != "0")
+                            if (Math.Abs((dt.Ticks - fx.LastWriteTime.Ticks) / 10000000) > 60 && fileSize != "0")
                             {
 
                                 refreshlevel("downloading.." + f.file);
