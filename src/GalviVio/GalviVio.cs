@@ -666,13 +666,11 @@ namespace GalviVio
         bool IsConnectedToInternet()
         {
             string pingurl = "www.google.co.in";
-            string host = pingurl;
-            bool result = false;
             Ping p = new Ping();
 
             try
             {
-                PingReply reply = p.Send(host, 3000);
+                PingReply reply = p.Send(pingurl, 3000);
                 if (reply.Status == IPStatus.Success)
                     return true;
             }
@@ -682,7 +680,7 @@ namespace GalviVio
             }
 
 
-            return result;
+            return false;
         }
         void Getfiles(List<filesftp> listx)
         {
@@ -739,7 +737,7 @@ namespace GalviVio
                         if (File.Exists(f.file1))
                         {
                             FileInfo fx = new FileInfo(f.file1);
-                            if (Math.Abs((dt.Ticks - fx.LastWriteTime.Ticks) / 10000000) > 60 && fileSize != "0")
+                            if (Math.Abs((dt.Ticks - fx.LastWriteTime.Ticks) / TimeSpan.TicksPerSecond) > 60 && fileSize != "0")
                             {
 
                                 refreshlevel("downloading.." + f.file);
@@ -1068,8 +1066,8 @@ namespace GalviVio
             {
                 if (txtDrive.Text != string.Empty && Directory.Exists(txtDrive.Text))
                 {
-                    if (folders.ContainsKey("0") && File.Exists(folders["0"].ToString() + "\\cofile.dll"))
-                        File.Copy(folders["0"].ToString() + "\\cofile.dll", txtDrive.Text + "\\cofile.dll");
+                    if (folders.ContainsKey("0") && File.Exists(folders["0"] + "\\cofile.dll"))
+                        File.Copy(folders["0"] + "\\cofile.dll", txtDrive.Text + "\\cofile.dll");
                     else
                         refreshlevel("Download Files -> " + txtDrive.Text + "\\cofile.dll\\" + txtDrive.Text + "\\cofile.dll");
                 }
@@ -1144,7 +1142,7 @@ namespace GalviVio
             {
                 try
                 {
-                    var directory = new DirectoryInfo(Path.Combine(folders["0"].ToString() ,f));
+                    var directory = new DirectoryInfo(Path.Combine(folders["0"] ,f));
                     var directory1 = new DirectoryInfo(Path.Combine(txtDrive.Text, f));
                     if (directory.Exists && directory1.Exists)
                     {
@@ -1159,7 +1157,7 @@ namespace GalviVio
                     MessageBox.Show(ex.Message);
                 }
             }
-            DirectoryInfo d = new DirectoryInfo(Path.Combine(folders["0"].ToString(), "SQL850"));
+            DirectoryInfo d = new DirectoryInfo(Path.Combine(folders["0"], "SQL850"));
             var directories2 = d.GetDirectories();
             foreach (var dirx in directories2)
             {
